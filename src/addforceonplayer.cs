@@ -1,0 +1,46 @@
+using UnityEngine;
+using System.Collections;
+public class addforceonplayer : MonoBehaviour {
+    public AudioClip buttonsound;
+    public AudioSource audioSource;
+    public Rigidbody2D m_Rigidbody2D;
+    Animator amin;
+    public float x;
+    public float y;
+    // Use this for initialization
+    void Start () {
+        amin = GetComponent<Animator>();
+    }
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+    /// <summary>
+    /// The player tag "p" and "bomb" trigger the same press, sound and push, so either can work the
+    /// pad.
+    /// </summary>
+    void OnCollisionEnter2D(Collision2D col)
+    {
+        if (col.gameObject.tag == "p")
+        {
+            amin.SetInteger("pressunpress", 1);
+            StartCoroutine(DelaySomething1());
+        }
+        if (col.gameObject.tag == "bomb")
+        {
+            amin.SetInteger("pressunpress", 1);
+            StartCoroutine(DelaySomething1());
+        }
+    }
+    /// <summary>
+    /// The force (x, y) goes to the assigned body, which can be an object other than this pad.
+    /// </summary>
+    public IEnumerator DelaySomething1()
+    {
+        audioSource.PlayOneShot(buttonsound);
+        m_Rigidbody2D.AddForce(new Vector2(x, y));
+        yield return new WaitForSeconds(0.2f);
+        amin.SetInteger("pressunpress", 0);
+    }
+}
