@@ -21,7 +21,7 @@ public class totalstarcounter : MonoBehaviour {
 	private int mystarcounter;
 	
 	/// <summary>
-	/// One object per later world. Start and Update only ever call SetActive(false) on them.
+	/// One lock per later world. Start shows them all, and Update removes each one whose rule is met.
 	/// </summary>
 	public GameObject w2;
 	public GameObject w3;
@@ -87,12 +87,12 @@ public class totalstarcounter : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		// All four world objects are deactivated before any score is read, so each scene load
-		// starts from the same state before Update applies the rules.
-		w2.SetActive (false);
-		w3.SetActive (false);
-		w4.SetActive (false);
-		w5.SetActive (false);
+		// All four world locks are shown before any score is read, so each scene load starts
+		// locked before Update applies the rules.
+		w2.SetActive (true);
+		w3.SetActive (true);
+		w4.SetActive (true);
+		w5.SetActive (true);
 		
 		
 		// "sc" is reset before summing. The blocks below only write "sc" when a level earns stars,
