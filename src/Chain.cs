@@ -100,6 +100,7 @@ public class Chain : MonoBehaviour {
             if (links.Count > 0 && !atA && end.hingleJoint_1.enabled && end.hingle2_IsExistActiveAndConnectedTo(B)) {
                 joinB(links[links.Count - 1]);
             }
+            coil(atA, -sX);
         } else if (sX >= 1) {
             end.updateScaleAndScaleProps(1, scale.y);
             if (atA) {
