@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (not the engine): the host's part alone. A frame step sends the
 // scripts the engine's messages, found by name as the engine does, and a reset clears every run.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -107,7 +106,10 @@ namespace UnityEngine
             {
                 if (component is MonoBehaviour script)
                 {
-                    Send(script, "OnDestroy");
+                    if (script.gameObject.activeSelf)
+                    {
+                        Send(script, "OnDestroy");
+                    }
                     coroutines.RemoveAll(c => c.owner == script);
                 }
                 component.gameObject.components.Remove(component);
