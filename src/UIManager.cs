@@ -20,6 +20,7 @@ public class UIManager : MonoBehaviour
 	public EaseTools.EaseUI lm55;
 	public string fristpage;
 	public GameObject pausebutton;
+	Coroutine pausewait;
 	public GameObject backwordbutton;
 	public GameObject lm1;
 	public GameObject lm2;
@@ -256,12 +257,13 @@ public class UIManager : MonoBehaviour
 	{
 		lm11.MoveIn();
 		// Time stops only after 0.5 s, so lm11 can move in first.
-		StartCoroutine(DelaySomething());
+		pausewait = StartCoroutine(DelaySomething());
 		pausebutton.SetActive(false);
 	}
 	public void resumit()
 	{
 		lm11.MoveOut();
+		StopCoroutine(pausewait);
 
 		Time.timeScale = 1;
 		pausebutton.SetActive(true);

@@ -9,6 +9,7 @@ public class UIManager1 : MonoBehaviour
 	public int tmute;
 	int musicmute;
 	GameObject son, soff, playit;
+	Coroutine pausewait;
 	public EaseTools.EaseUI pausemenu;
 	public string fristpage;
 	GameObject pausebutton, bannerads, mediumbanner;
@@ -90,17 +91,19 @@ public class UIManager1 : MonoBehaviour
     public void pauseit()
     {
         PlayerPrefs.SetInt("ispause", 1);
-        // Each playit instance is destroyed later by DelaySomething or DelaySomething1.
+        // Each playit instance is destroyed later by DelaySomething (unless resumit stops it first)
+        // or DelaySomething1.
         playit = Instantiate(Resources.Load("playit")) as GameObject ;
         pausemenu.MoveIn();
 		tmute = 1;
         // The wait runs before timeScale becomes 0, because WaitForSeconds uses scaled time and
         // would never finish at 0.
-        StartCoroutine (DelaySomething());
+        pausewait = StartCoroutine (DelaySomething());
     }
     public void resumit()
     {
         PlayerPrefs.SetInt("ispause", 0);
+        StopCoroutine(pausewait);
         playit = Instantiate(Resources.Load("playit")) as GameObject;
         tmute = 0;
         StartCoroutine(DelaySomething1());
@@ -131,8 +134,9 @@ public class UIManager1 : MonoBehaviour
 
     public IEnumerator DelaySomething()
     {  
+        GameObject click = playit;
        yield return new WaitForSeconds(0.5f);
-        Destroy(playit);
+        Destroy(click);
 		pausebutton.SetActive (false);
         Time.timeScale = 0;
     }
@@ -164,8 +168,9 @@ public class UIManager1 : MonoBehaviour
 
     public IEnumerator DelaySomething1()
     {
-        yield return new WaitForSeconds(1f);
-        Destroy(playit);
+        GameObject click = playit;
+        yield return new WaitForSecondsRealtime(1f);
+        Destroy(click);
 
     }
     public IEnumerator DelaySomething2()

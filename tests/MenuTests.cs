@@ -79,6 +79,22 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
+    public void PauseStopsTheWorldPagesHalfASecondLaterUnlessResumedFirst()
+    {
+        UIManager pages = WorldPages();
+        pages.pauseit();
+        Engine.Step(0.1f, 5);
+        Assert.Equal(0f, Time.timeScale);
+        pages.resumit();
+        pages.pauseit();
+        Engine.Step(0.1f);
+        pages.resumit();
+        Engine.Step(0.1f, 10);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(pages.pausebutton.activeSelf);
+    }
+
+    [Fact]
     public void NothingMovesForwardFromTheLastPage()
     {
         PlayerPrefs.SetInt("counter1", 5);
@@ -129,6 +145,13 @@ public class MenuTests : SceneTest
         ui.resumit();
         Engine.Step(0.1f);
         Assert.Equal((1f, 1f, 0), (Time.timeScale, AudioListener.volume, PlayerPrefs.GetInt("ispause")));
+        Assert.True(InScene("onpause"));
+
+        ui.pauseit();
+        Engine.Step(0.1f);
+        ui.resumit();
+        Engine.Step(0.1f, 10);
+        Assert.Equal(1f, Time.timeScale);
         Assert.True(InScene("onpause"));
     }
 

@@ -14,7 +14,7 @@ namespace UnityEngine
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Object> toDestroy = new List<Object>();
         internal static int frame;
-        internal static double clock;
+        internal static double clock, realClock;
         static double fixedClock;
 
         /// <summary>
@@ -28,6 +28,7 @@ namespace UnityEngine
                 frame++;
                 float delta = seconds * Time.timeScale;
                 clock += delta;
+                realClock += seconds;
                 Time.deltaTime = delta;
                 foreach (MonoBehaviour script in Scripts().Where(s => !s.started))
                 {

@@ -129,6 +129,8 @@ namespace UnityEngine
             return coroutine;
         }
 
+        public void StopCoroutine(Coroutine routine) => Engine.coroutines.Remove(routine);
+
         internal override Component CopyTo(GameObject owner)
         {
             MonoBehaviour copy = (MonoBehaviour)base.CopyTo(owner);
@@ -147,8 +149,19 @@ namespace UnityEngine
         }
     }
 
+    public sealed class WaitForSecondsRealtime
+    {
+        internal readonly float seconds;
+
+        public WaitForSecondsRealtime(float seconds)
+        {
+            this.seconds = seconds;
+        }
+    }
+
     /// <summary>
-    /// Runs to its first yield at once; null waits a frame, WaitForSeconds counts scaled time and
+    /// Runs to its first yield at once; null waits a frame, WaitForSeconds counts scaled time,
+    /// WaitForSecondsRealtime unscaled time and
     /// another Coroutine waits until that one ends.
     /// </summary>
     public sealed class Coroutine
@@ -176,6 +189,10 @@ namespace UnityEngine
             {
                 return other.done;
             }
+            if (waitFor is WaitForSecondsRealtime)
+            {
+                return Engine.realClock + 1e-6 >= until;
+            }
             return waitFor is not WaitForSeconds || Engine.clock + 1e-6 >= until;
         }
 
@@ -187,6 +204,10 @@ namespace UnityEngine
             if (waitFor is WaitForSeconds wait)
             {
                 until = Engine.clock + wait.seconds;
+            }
+            if (waitFor is WaitForSecondsRealtime realWait)
+            {
+                until = Engine.realClock + realWait.seconds;
             }
             if (done)
             {
