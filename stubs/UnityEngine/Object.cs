@@ -161,8 +161,7 @@ namespace UnityEngine
 
     /// <summary>
     /// Runs to its first yield at once; null waits a frame, WaitForSeconds counts scaled time,
-    /// WaitForSecondsRealtime unscaled time and
-    /// another Coroutine waits until that one ends.
+    /// WaitForSecondsRealtime unscaled time and another Coroutine waits until that one ends.
     /// </summary>
     public sealed class Coroutine
     {
