@@ -4,12 +4,12 @@ public class addforceonbomb : MonoBehaviour {
     public AudioClip buttonsound;
     public AudioSource audioSource;
     public Rigidbody2D m_Rigidbody2D;
-    Animator amin;
+    Animator anim;
     public float x;
     public float y;
     // Use this for initialization
     void Start () {
-        amin = GetComponent<Animator>();
+        anim = GetComponent<Animator>();
     }
 	
 	// Update is called once per frame
@@ -24,7 +24,7 @@ public class addforceonbomb : MonoBehaviour {
     {
         if (col.gameObject.tag == "bomb")
         {
-            amin.SetInteger("pressunpress", 1);
+            anim.SetInteger("pressunpress", 1);
             StartCoroutine(DelaySomething1());
         }
     }
@@ -36,6 +36,6 @@ public class addforceonbomb : MonoBehaviour {
         audioSource.PlayOneShot(buttonsound);
         m_Rigidbody2D.AddForce(new Vector2(x, y));
         yield return new WaitForSeconds(0.2f);
-        amin.SetInteger("pressunpress", 0);
+        anim.SetInteger("pressunpress", 0);
     }
 }
