@@ -136,9 +136,9 @@ public class UIManager : MonoBehaviour
 			o1.SetActive(true);
 			o2.SetActive(true);
 
-			// o1 and o2 stay visible for 0.5 s, then DelaySomething1 plays the click and hides
+			// o1 and o2 stay visible for 0.5 s, then EndPageFlash plays the click and hides
 			// them.
-			StartCoroutine(DelaySomething1());
+			StartCoroutine(EndPageFlash());
 
 		}
 		if (counter1 == 2)
@@ -148,7 +148,7 @@ public class UIManager : MonoBehaviour
 			lm33.ScaleIn();
 			o1.SetActive(true);
 			o2.SetActive(true);
-			StartCoroutine(DelaySomething1());
+			StartCoroutine(EndPageFlash());
 
 		}
 		if (counter1 == 3)
@@ -158,7 +158,7 @@ public class UIManager : MonoBehaviour
 			lm44.ScaleIn();
 			o1.SetActive(true);
 			o2.SetActive(true);
-			StartCoroutine(DelaySomething1());
+			StartCoroutine(EndPageFlash());
 
 		}
 		if (counter1 == 4)
@@ -168,7 +168,7 @@ public class UIManager : MonoBehaviour
 			lm55.ScaleIn();
 			o1.SetActive(true);
 			o2.SetActive(true);
-			StartCoroutine(DelaySomething1());
+			StartCoroutine(EndPageFlash());
 
 		}
 
@@ -187,7 +187,7 @@ public class UIManager : MonoBehaviour
 
 			o1.SetActive(true);
 			o2.SetActive(true);
-			StartCoroutine(DelaySomething1());
+			StartCoroutine(EndPageFlash());
 
 		}
 		if (counter1 == 3)
@@ -197,7 +197,7 @@ public class UIManager : MonoBehaviour
 			lm22.ScaleIn();
 			o1.SetActive(true);
 			o2.SetActive(true);
-			StartCoroutine(DelaySomething1());
+			StartCoroutine(EndPageFlash());
 
 		}
 		if (counter1 == 4)
@@ -207,7 +207,7 @@ public class UIManager : MonoBehaviour
 			lm33.ScaleIn();
 			o1.SetActive(true);
 			o2.SetActive(true);
-			StartCoroutine(DelaySomething1());
+			StartCoroutine(EndPageFlash());
 
 		}
 		if (counter1 == 5)
@@ -218,7 +218,7 @@ public class UIManager : MonoBehaviour
 			o1.SetActive(true);
 			o2.SetActive(true);
 
-			StartCoroutine(DelaySomething1());
+			StartCoroutine(EndPageFlash());
 
 		}
 	}
@@ -257,7 +257,7 @@ public class UIManager : MonoBehaviour
 	{
 		lm11.MoveIn();
 		// Time stops only after 0.5 s, so lm11 can move in first.
-		pausewait = StartCoroutine(DelaySomething());
+		pausewait = StartCoroutine(PauseLater());
 		pausebutton.SetActive(false);
 	}
 	public void resumit()
@@ -268,7 +268,7 @@ public class UIManager : MonoBehaviour
 		Time.timeScale = 1;
 		pausebutton.SetActive(true);
 	}
-	public IEnumerator DelaySomething()
+	public IEnumerator PauseLater()
 	{
 		yield return new WaitForSeconds(0.5f);
 		Time.timeScale = 0;
@@ -287,7 +287,7 @@ public class UIManager : MonoBehaviour
 	}
 
 
-	public IEnumerator DelaySomething1()
+	public IEnumerator EndPageFlash()
 	{
 
 		yield return new WaitForSeconds(0.5f);

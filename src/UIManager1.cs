@@ -91,14 +91,14 @@ public class UIManager1 : MonoBehaviour
     public void pauseit()
     {
         PlayerPrefs.SetInt("ispause", 1);
-        // Each playit instance is destroyed later by DelaySomething (unless resumit stops it first)
-        // or DelaySomething1.
+        // Each playit instance is destroyed later by PauseLater (unless resumit stops it first)
+        // or RemoveClickLater.
         playit = Instantiate(Resources.Load("playit")) as GameObject ;
         pausemenu.MoveIn();
 		tmute = 1;
         // The wait runs before timeScale becomes 0, because WaitForSeconds uses scaled time and
         // would never finish at 0.
-        pausewait = StartCoroutine (DelaySomething());
+        pausewait = StartCoroutine (PauseLater());
     }
     public void resumit()
     {
@@ -106,7 +106,7 @@ public class UIManager1 : MonoBehaviour
         StopCoroutine(pausewait);
         playit = Instantiate(Resources.Load("playit")) as GameObject;
         tmute = 0;
-        StartCoroutine(DelaySomething1());
+        StartCoroutine(RemoveClickLater());
         pausemenu.MoveOut();
         Time.timeScale = 1;
         pausebutton.SetActive(true);
@@ -121,7 +121,7 @@ public class UIManager1 : MonoBehaviour
 		soff.SetActive(false);
 		son.SetActive(true);
 		
-    StartCoroutine (DelaySomething1 ());
+    StartCoroutine (RemoveClickLater ());
     }
     public void soundunmute()
     {
@@ -129,10 +129,10 @@ public class UIManager1 : MonoBehaviour
 		playit = Instantiate(Resources.Load("playit")) as GameObject ;
 		son.SetActive(false);
 		soff.SetActive(true);
-       StartCoroutine (DelaySomething1 ());
+       StartCoroutine (RemoveClickLater ());
     }
 
-    public IEnumerator DelaySomething()
+    public IEnumerator PauseLater()
     {  
         GameObject click = playit;
        yield return new WaitForSeconds(0.5f);
@@ -145,9 +145,9 @@ public class UIManager1 : MonoBehaviour
         PlayerPrefs.SetInt("ispause", 0);
 		AudioListener.pause = false;
 		playit = Instantiate(Resources.Load("playit")) as GameObject ;
-        StartCoroutine (DelaySomething1 ());
+        StartCoroutine (RemoveClickLater ());
         Time.timeScale = 1;
-        // Loading the scene destroys this object, which also stops the DelaySomething1 coroutine.
+        // Loading the scene destroys this object, which also stops the RemoveClickLater coroutine.
         Application.LoadLevel(fristpage);
     }
     public void restart()
@@ -156,7 +156,7 @@ public class UIManager1 : MonoBehaviour
 		AudioListener.pause = false;
 		playit = Instantiate(Resources.Load("playit")) as GameObject;
         // The progress keys are zeroed at once; the scene reload follows 0.5 s later.
-        StartCoroutine (DelaySomething2 ());
+        StartCoroutine (ReloadLevelLater ());
 		PlayerPrefs.SetInt ("star", 0);
 		PlayerPrefs.SetInt ("counterc1", 0);
 		PlayerPrefs.SetInt ("counterc2", 0);
@@ -166,14 +166,14 @@ public class UIManager1 : MonoBehaviour
     }
 
 
-    public IEnumerator DelaySomething1()
+    public IEnumerator RemoveClickLater()
     {
         GameObject click = playit;
         yield return new WaitForSecondsRealtime(1f);
         Destroy(click);
 
     }
-    public IEnumerator DelaySomething2()
+    public IEnumerator ReloadLevelLater()
     {
         yield return new WaitForSeconds(0.5f);
         Destroy(playit);

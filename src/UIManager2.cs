@@ -60,7 +60,7 @@ public class UIManager2 : MonoBehaviour {
 	public void fristpage()
 	{
 		audioSource.PlayOneShot (playbutton2);
-		StartCoroutine (DelaySomething2 ());
+		StartCoroutine (LeaveMenuLater ());
         player.MoveOut();
         zombi.MoveOut();
 		name.MoveOut ();
@@ -108,18 +108,18 @@ public class UIManager2 : MonoBehaviour {
 	{
 		Application.OpenURL ("market://details?id=com.red.ball3pro");
 	}
-	public IEnumerator DelaySomething1()
+	public IEnumerator LoadFirstSceneLater()
 	{
 
 		yield return new WaitForSeconds(0.6f);
 		Application.LoadLevel (fristsence);
 
 	}
-	public IEnumerator DelaySomething2()
+	public IEnumerator LeaveMenuLater()
 	{
 			yield return new WaitForSeconds(0.4f);
 
-		StartCoroutine (DelaySomething1 ());
+		StartCoroutine (LoadFirstSceneLater ());
 	
 	}
 	public IEnumerator DelaySomething3()

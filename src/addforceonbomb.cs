@@ -25,13 +25,13 @@ public class addforceonbomb : MonoBehaviour {
         if (col.gameObject.tag == "bomb")
         {
             anim.SetInteger("pressunpress", 1);
-            StartCoroutine(DelaySomething1());
+            StartCoroutine(PushAndRelease());
         }
     }
     /// <summary>
     /// Sound and push happen at once. The pad returns to unpressed after 0.2 seconds.
     /// </summary>
-    public IEnumerator DelaySomething1()
+    public IEnumerator PushAndRelease()
     {
         audioSource.PlayOneShot(buttonsound);
         m_Rigidbody2D.AddForce(new Vector2(x, y));

@@ -25,18 +25,18 @@ public class addforceonplayer : MonoBehaviour {
         if (col.gameObject.tag == "p")
         {
             anim.SetInteger("pressunpress", 1);
-            StartCoroutine(DelaySomething1());
+            StartCoroutine(PushAndRelease());
         }
         if (col.gameObject.tag == "bomb")
         {
             anim.SetInteger("pressunpress", 1);
-            StartCoroutine(DelaySomething1());
+            StartCoroutine(PushAndRelease());
         }
     }
     /// <summary>
     /// The force (x, y) goes to the assigned body, which can be an object other than this pad.
     /// </summary>
-    public IEnumerator DelaySomething1()
+    public IEnumerator PushAndRelease()
     {
         audioSource.PlayOneShot(buttonsound);
         m_Rigidbody2D.AddForce(new Vector2(x, y));

@@ -21,14 +21,14 @@ public class addforceonplayer1 : MonoBehaviour {
     {
         if (col.gameObject.tag == "p")
         {
-            StartCoroutine(DelaySomething1());
+            StartCoroutine(Push());
         }
         if (col.gameObject.tag == "bomb")
         {
-            StartCoroutine(DelaySomething1());
+            StartCoroutine(Push());
         }
     }
-    public IEnumerator DelaySomething1()
+    public IEnumerator Push()
     {
         m_Rigidbody2D.AddForce(new Vector2(x, y));
         yield return new WaitForSeconds(0.2f);

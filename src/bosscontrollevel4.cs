@@ -49,7 +49,7 @@ public class bosscontrollevel4 : MonoBehaviour {
         if (mycounter == 1)
         {
             Destroy(f6);
-            StartCoroutine(DelaySomething1());
+            StartCoroutine(Stage1Reveal());
         }
         if (mycounter == 2)
         {
@@ -58,7 +58,7 @@ public class bosscontrollevel4 : MonoBehaviour {
         if (mycounter == 3)
         {
             Destroy(f4);
-            StartCoroutine(DelaySomething2());
+            StartCoroutine(Stage3Reveal());
         }
         if (mycounter == 4)
         {
@@ -67,7 +67,7 @@ public class bosscontrollevel4 : MonoBehaviour {
         if (mycounter == 5)
         {
             Destroy(f2);
-            StartCoroutine(DelaySomething3());
+            StartCoroutine(Stage5Reveal());
         }
         // Any count of 6 or more ends the fight. It saves a level score of 15 and removes the boss
         // object.
@@ -79,14 +79,14 @@ public class bosscontrollevel4 : MonoBehaviour {
         }
         
     }
-    public IEnumerator DelaySomething1()
+    public IEnumerator Stage1Reveal()
     {
         yield return new WaitForSeconds(3f);
         z2.SetActive(true);
         z3.SetActive(true);
 
     }
-    public IEnumerator DelaySomething2()
+    public IEnumerator Stage3Reveal()
     {
         yield return new WaitForSeconds(3f);
         z4.SetActive(true);
@@ -95,7 +95,7 @@ public class bosscontrollevel4 : MonoBehaviour {
     /// <summary>
     /// Stage 5 swaps t1 for t2 and t3 at once, then shows z6 five seconds later.
     /// </summary>
-    public IEnumerator DelaySomething3()
+    public IEnumerator Stage5Reveal()
     {
         t1.SetActive(false);
         t2.SetActive(true);
