@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class UIManager1 : MonoBehaviour
 {
-    bool fristtime, secondtime;
+    bool firsttime, secondtime;
 	int star; 
 	public int tmute;
 	int musicmute;
@@ -24,7 +24,7 @@ public class UIManager1 : MonoBehaviour
 	void Start()
     {
         PlayerPrefs.SetInt("ispause", 0);
-        fristtime = secondtime = true; 
+        firsttime = secondtime = true; 
 		pausebutton = GameObject.FindGameObjectsWithTag("onpause")[0];
 		son = GameObject.FindGameObjectsWithTag ("son")[0];
 		soff = GameObject.FindGameObjectsWithTag ("soff")[0];
