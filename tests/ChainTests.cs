@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J5: a chain of six links between an anchor A at x 0 and a ball B at x 6.</summary>
+/// <summary>A chain of six links between an anchor A at x 0 and a ball B at x 6.</summary>
 public class ChainTests : SceneTest
 {
     readonly Chain chain;

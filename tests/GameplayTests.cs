@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The scripts that need nothing but the engine: J4 and J6 to J13 of the jobs.</summary>
+/// <summary>The scripts that need nothing but the engine: the star total, pads, boss, flags and platforms.</summary>
 public class GameplayTests : SceneTest
 {
     totalstarcounter StarCounter(out GameObject[] locks)

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J1 to J3: the main menu, the world pages and the level UI, with the scene's objects.</summary>
+/// <summary>The main menu, the world pages and the level UI, with the scene's objects.</summary>
 public class MenuTests : SceneTest
 {
     static EaseUI Panel(string tag, Vector3 at)

@@ -82,7 +82,7 @@ namespace UnityEngine
             toDestroy.Clear();
             Physics2D.touching.Clear();
             frame = 0;
-            clock = fixedClock = 0;
+            clock = realClock = fixedClock = 0;
             Time.timeScale = 1;
             AudioListener.volume = 1;
             AudioListener.pause = false;

@@ -15,7 +15,7 @@ namespace UnityEngine
 
         internal bool Overlaps(Collider2D other)
         {
-            Vector2 gap = (Vector2)transform.position - (Vector2)other.transform.position;
+            Vector2 gap = transform.position - other.transform.position;
             Vector2 reach = halfSize + other.halfSize;
             return Math.Abs(gap.x) < reach.x && Math.Abs(gap.y) < reach.y;
         }
