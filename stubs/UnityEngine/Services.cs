@@ -13,7 +13,6 @@ namespace UnityEngine
         public static float deltaTime { get; internal set; }
         public static float fixedDeltaTime = 0.02f;
         public static float timeScale = 1;
-        public static float time => (float)Engine.clock;
     }
 
     /// <summary>The host's part sets the mouse; a button is down or up in the frame that it changes.</summary>
@@ -23,7 +22,6 @@ namespace UnityEngine
         static bool[] held = new bool[3], wasHeld = new bool[3];
 
         public static void SetMouseButton(int button, bool down) => held[button] = down;
-        public static bool GetMouseButton(int button) => held[button];
         public static bool GetMouseButtonDown(int button) => held[button] && !wasHeld[button];
         public static bool GetMouseButtonUp(int button) => !held[button] && wasHeld[button];
         internal static void EndFrame() => wasHeld = (bool[])held.Clone();
@@ -92,7 +90,6 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value) => saved[key] = value;
         public static int GetInt(string key) => saved.GetValueOrDefault(key);
-        public static bool HasKey(string key) => saved.ContainsKey(key);
         public static void DeleteAll() => saved.Clear();
     }
 
